@@ -11,8 +11,6 @@ namespace ProVisionUpgrade
 {
     partial class Program
     {
-        private static DataRow _row;
-
         [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "GetVolumeInformation")]
         static extern long GetVolumeInformation(
             string PathName,
