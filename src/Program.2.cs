@@ -72,7 +72,7 @@ namespace ProVisionUpgrade
                             // The config is first written fresh from the embedded resource, and
                             // only then are its paths rewritten. Rewriting before this write would
                             // be overwritten.
-                            UpdateFile(installDIRv1, Resource1.BRIRAVAN_ProVision_v1_0_exe, "BRIRAVAN ProVision v1.0.exe.config");
+                            UpdateFile(installDIRv1, Resource1.BRIRAVAN_ProVision_v1_0_exe, "BRIRAVAN ProVision v1.0.exe.Config");
                             if (System.IO.File.Exists(installDIRv1 + "BRIRAVAN ProVision v1.0.exe.Config"))
                             {
                                 _configFilePath = _installDIR + "BRIRAVAN ProVision v1.0.exe.Config";

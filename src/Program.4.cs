@@ -534,7 +534,7 @@ namespace ProVisionUpgrade {
 
                         idParam.Value = x++;
                         nameParam.Value = "Trust";
-                        languageResourceParam.Value = customFunctionId;
+                        languageResourceParam.Value = customFunctionId++;
                         includedParam.Value = "0";
                         permissionIdParam.Value = "531";
                         miHealthAppIdParam.Value = "43";

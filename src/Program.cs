@@ -27,19 +27,19 @@ namespace ProVisionUpgrade
             try
             {
                 // Check if parameters have been passed and configure accordingly
-                if (args.Length > 0)
+                foreach (string arg in args)
                 {
-                    // Only the first argument is read. Any further arguments are ignored, and the
-                    // switches cannot be combined.
-                    if(args[0] == "/debug")
+                    // Every argument is read, so the switches can be combined, for example
+                    // /skipwindowsversioncheck with a folder.
+                    if(arg == "/debug")
                     {
                         _debug = true;
                     }
-                    else if(args[0] == "/default")
+                    else if(arg == "/default")
                     {
                         _defaultInstallDIR = true;
                     }
-                    else if (args[0] == "/skipwindowsversioncheck")
+                    else if (arg == "/skipwindowsversioncheck")
                     {
                         _skipWindowsVersionCheck = true;
                     }
@@ -47,9 +47,9 @@ namespace ProVisionUpgrade
                     else
                     {
                         // The trailing backslash lets later code build paths by plain
-                        // concatenation, such as _installDIR + "NESPV.s3db". RunUpdate reassigns
-                        // _installDIR from the default path or the registry before using it.
-                        _installDIR = args[0] + @"\";
+                        // concatenation, such as _installDIR + "NESPV.s3db". RunUpdate reads the
+                        // registry only when no folder was given here.
+                        _installDIR = arg + @"\";
                     }
                 }
 
@@ -181,7 +181,7 @@ namespace ProVisionUpgrade
                     // folder passed as an argument.
                     _installDIR = @"C:\Program Files (x86)\NES Health\BRIRAVAN ProVision\";
                 }
-                else
+                else if (_installDIR == string.Empty)
                 {
                     _installDIR = GetInstallDIRFromRegistry();
                 }
@@ -225,6 +225,12 @@ namespace ProVisionUpgrade
                     UpdateFile(_installDIR, Resource1.Interop_IWshRuntimeLibrary, "Interop.IWshRuntimeLibrary.dll");
                     UpdateFile(_installDIR, Resource1.Interop_Shell32, "Interop.Shell32.dll");
                     UpdateFileIcon(_installDIR, Resource1.provision32x32, "provision32x32.ico");
+
+                    // Only the ProVision 3 folder is registered: copy it into a ProVision folder.
+                    if (_installDIR == string.Empty)
+                    {
+                        CopyPV3ToProVisionFolder();
+                    }
 
                     Console.WriteLine("BRIRAVAN ProVision Installation Directory: \r\n" + _installDIR + "\r\n");
 
@@ -294,6 +300,7 @@ namespace ProVisionUpgrade
                     {
                         // ProVision 4 Upgrade
                         RunDatabaseUpdatesHUMAN();
+                        UpdateToServer();
 
                         Console.WriteLine("\r\n");
                         Console.Write("Updating software files");

@@ -19,7 +19,7 @@ namespace ProVisionUpgrade.Tests
         [Fact]
         public void UnsupportedOsGetsRequirementsWithDetails()
         {
-            using (var upgrader = new Upgrader())
+            using (var upgrader = new Upgrader("human"))
             {
                 string output = upgrader.Run();
 
@@ -27,6 +27,7 @@ namespace ProVisionUpgrade.Tests
                 Assert.Contains("Windows Version: " + System.Environment.OSVersion.Platform, output);
                 Assert.Contains("Major version: " + System.Environment.OSVersion.Version.Major, output);
                 Assert.DoesNotContain("Starting BRIRAVAN ProVision upgrade", output);
+                Assert.Equal("", upgrader.Sql("SELECT name FROM sqlite_master WHERE name = 'Species'"));
             }
         }
     }
