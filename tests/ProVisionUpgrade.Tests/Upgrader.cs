@@ -16,6 +16,7 @@ namespace ProVisionUpgrade.Tests
         static readonly string BaseDir = AppDomain.CurrentDomain.BaseDirectory;
         static readonly string Repo = Path.GetFullPath(Path.Combine(BaseDir, "../../../../.."));
         static readonly string Exe = Path.Combine(Repo, "src/bin", new DirectoryInfo(BaseDir).Parent.Name, "net48/ProVisionUpgrade.exe");
+        public static readonly string Script = Path.Combine(Repo, "stubs/previous-install.sh");
 
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "pvup-" + Guid.NewGuid().ToString("N"));
         public readonly string Folder = string.Empty;
@@ -28,7 +29,7 @@ namespace ProVisionUpgrade.Tests
             Directory.CreateDirectory(Desktop);
             if (kind != null)
             {
-                Folder = Exec("bash", Path.Combine(Repo, "stubs/previous-install.sh"), kind, Path.Combine(Dir, under)).Trim();
+                Folder = Exec("bash", Script, kind, Path.Combine(Dir, under)).Trim();
             }
         }
 
