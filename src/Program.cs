@@ -220,17 +220,17 @@ namespace ProVisionUpgrade
                 {
                     Console.WriteLine("Starting BRIRAVAN ProVision upgrade, this may take a few minutes, please wait... \r\n");
 
-                    // The shortcut interop libraries and the icon are written before anything
-                    // else, ahead of the shortcut code later that may need them.
-                    UpdateFile(_installDIR, Resource1.Interop_IWshRuntimeLibrary, "Interop.IWshRuntimeLibrary.dll");
-                    UpdateFile(_installDIR, Resource1.Interop_Shell32, "Interop.Shell32.dll");
-                    UpdateFileIcon(_installDIR, Resource1.provision32x32, "provision32x32.ico");
-
                     // Only the ProVision 3 folder is registered: copy it into a ProVision folder.
                     if (_installDIR == string.Empty)
                     {
                         CopyPV3ToProVisionFolder();
                     }
+
+                    // The shortcut interop libraries and the icon are written into the install
+                    // folder first, ahead of the shortcut code later that may need them.
+                    UpdateFile(_installDIR, Resource1.Interop_IWshRuntimeLibrary, "Interop.IWshRuntimeLibrary.dll");
+                    UpdateFile(_installDIR, Resource1.Interop_Shell32, "Interop.Shell32.dll");
+                    UpdateFileIcon(_installDIR, Resource1.provision32x32, "provision32x32.ico");
 
                     Console.WriteLine("BRIRAVAN ProVision Installation Directory: \r\n" + _installDIR + "\r\n");
 

@@ -25,6 +25,11 @@ namespace ProVisionUpgrade.Tests
                 Assert.Contains("key=\"helpFiles\" value=\"" + folder + "\\Help\\\"", config);
                 Assert.Equal(folder + "\\", upgrader.RegistryValue("BRIRAVAN ProVision", "InstallDIR"));
                 Assert.Contains("TargetPath=" + folder + "\\BRIRAVAN ProVision v1.0.exe", File.ReadAllText(Path.Combine(upgrader.Desktop, "BRIRAVAN ProVision.lnk")));
+                foreach (string file in new[] { "Interop.IWshRuntimeLibrary.dll", "Interop.Shell32.dll", "provision32x32.ico" })
+                {
+                    Assert.True(File.Exists(Path.Combine(folder, file)), file);
+                    Assert.False(File.Exists(Path.Combine(upgrader.Dir, file)), file);
+                }
             }
         }
 
