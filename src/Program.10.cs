@@ -77,9 +77,8 @@ namespace ProVisionUpgrade
 
         /// <summary>
         /// Writes a fixed list of Id/Value pairs into ScanItems.SI_Value, matched on SI_ID. Needs
-        /// databaseConnection set beforehand; with the empty default the connection cannot open and
-        /// the method returns without doing anything. Every exception is swallowed, so callers get
-        /// no sign of failure.
+        /// databaseConnection set beforehand. Every exception, such as a connection that cannot
+        /// open, is printed and sets _errorFound, so the upgrade reports an error.
         /// </summary>
         private static void UpdateScanNumbers()
         {
@@ -316,15 +315,14 @@ namespace ProVisionUpgrade
                 AddNewScanNumber(700, "8YJF8GSs76qy1lOcrlIgZpgB8PfMXYW3szrhWm/lUIYnxPikiX7Stt3jPK0ZnE8S7ucD/Tj1H1EQ4qnBWEiBig==");
                 AddNewScanNumber(701, "FyJiaRJoTuq8x/XUDm+UsyKTroleqc9E+qwOz1zcmgxoErXUltOZhFixo3WjznAwgV5YBnvYPAX9mU1YvFXw4Q==");
 
-                // The connection is opened outside any using block, so if an update throws, the
-                // catch below swallows it and Close is never reached; the connection stays open
-                // until collected.
+                // The using below closes the connection whether or not an update throws.
                 SQLiteConnection sqliteCon = new SQLiteConnection(databaseConnection);
                 sqliteCon.Open();
 
                 // Every row goes through one transaction, so the whole table is applied or none of
                 // it is. If any ExecuteNonQuery throws, Commit is skipped and disposing the
                 // transaction rolls back the updates already run.
+                using (sqliteCon)
                 using (SQLiteTransaction tr = sqliteCon.BeginTransaction())
                 {
                     using (SQLiteCommand cmd = sqliteCon.CreateCommand())
@@ -362,14 +360,14 @@ namespace ProVisionUpgrade
                     // visible to other connections before it.
                     tr.Commit();
                 }
-                sqliteCon.Close();
                 // One dot is written only after a successful commit, as a progress mark; a failure
-                // prints nothing.
+                // prints the error below instead.
                 Console.Write(".");
             }
             catch (Exception e)
             {
-
+                Console.WriteLine("ERROR: " + e.ToString());
+                _errorFound = true;
             }
         }
 

@@ -37,7 +37,8 @@ namespace ProVisionUpgrade
                 // Copy to the Destination
                 DirectoryInfo diDestination = new DirectoryInfo(installDIRv1);
                 // CopyAll catches IOException on its own, so a partial copy does not stop the rest
-                // of this method.
+                // of this method; it marks the run as an error, so the registry is not pointed at
+                // the incomplete folder below.
                 CopyAll(diSource, diDestination);
 
                 // The rename only happens when the old database exists and no NESPV.s3db is
@@ -252,8 +253,10 @@ namespace ProVisionUpgrade
                     CopyAll(diSourceSubDir, nextTargetSubDir);
                 }
             }
-            catch (System.IO.IOException)
+            catch (System.IO.IOException e)
             {
+                Console.WriteLine("ERROR: " + e.ToString());
+                _errorFound = true;
             }
         }
 
@@ -640,7 +643,8 @@ namespace ProVisionUpgrade
                 }
             }
 
-            StreamWriter sw = System.IO.File.CreateText(@"C:\BRIRAVAN Development\ProVisionUpgrade\bin\Release\log.txt");
+            // The log goes beside the upgrader itself, a folder that exists on every machine.
+            StreamWriter sw = System.IO.File.CreateText(AppDomain.CurrentDomain.BaseDirectory + "log.txt");
             sw.Write(sb.ToString());
             sw.Flush();
             sw.Close();
@@ -857,12 +861,10 @@ namespace ProVisionUpgrade
 
         private static byte[] IconToBytes(System.Drawing.Icon icon)
         {
-            System.Drawing.Bitmap bitmap = icon.ToBitmap();
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
             {
-                // The icon is saved as a BMP bitmap and not in ICO format, so the file written has
-                // BMP contents whatever its name.
-                bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+                // Icon.Save writes the ICO format, so the .ico file written is a real icon.
+                icon.Save(ms);
                 return ms.ToArray();
             }
         }
@@ -954,6 +956,7 @@ namespace ProVisionUpgrade
                     SQLconn.Open();
                     // All updates run in one transaction and are committed together. This is much
                     // faster in SQLite than committing after each row.
+                    using (SQLconn)
                     using (DbTransaction dbTrans = SQLconn.BeginTransaction())
                     {
                         using (SQLiteCommand cmd = SQLconn.CreateCommand())
@@ -993,7 +996,6 @@ namespace ProVisionUpgrade
                         }
                         dbTrans.Commit();
                     }
-                    SQLconn.Close();
 
                     System.Console.Write(".");
                 }

@@ -8,9 +8,9 @@ namespace ProVisionUpgrade
         /// <summary>
         /// Applies the 2.3 and 2.3.8 schema and data changes in one pass. Later steps depend on
         /// rows made earlier: report sections 16 and 17, scan item 179, and infoceuticals 101–181.
-        /// Each batch block catches its own errors, prints the message and carries on. Anything
-        /// thrown outside those blocks, including whatever the helper calls let out, reaches the
-        /// outer catch, which ends the method and prints nothing.
+        /// Each batch block catches its own errors, prints the message, sets _errorFound and
+        /// carries on. Anything thrown outside those blocks, including whatever the helper calls
+        /// let out, reaches the outer catch, which ends the method and prints nothing.
         /// </summary>
         public static void ProVision3DbChanges()
         {
@@ -54,6 +54,7 @@ namespace ProVisionUpgrade
                     // disposed without a commit and rolls back. The message is then printed and
                     // the method goes on to the next step. The dot is written only when the commit
                     // succeeds.
+                    using (cnn1)
                     using (var transaction = cnn1.BeginTransaction())
                     {
                         using (SQLiteCommand command = cnn1.CreateCommand())
@@ -241,12 +242,12 @@ namespace ProVisionUpgrade
                         }
                         transaction.Commit();
                     }
-                    cnn1.Close();
                     Console.Write(".");
                 }
                 catch (Exception e)
                 {
                     Console.WriteLine(e.Message);
+                    _errorFound = true;
                 }
 
                 try
@@ -254,6 +255,7 @@ namespace ProVisionUpgrade
                     SQLiteConnection cnn1 = new SQLiteConnection(databaseConnection);
                     cnn1.Open();
 
+                    using (cnn1)
                     using (var transaction = cnn1.BeginTransaction())
                     {
                         using (SQLiteCommand command = cnn1.CreateCommand())
@@ -434,12 +436,12 @@ namespace ProVisionUpgrade
                         }
                         transaction.Commit();
                     }
-                    cnn1.Close();
                     Console.Write(".");
                 }
                 catch (Exception e)
                 {
                     Console.WriteLine(e.Message);
+                    _errorFound = true;
                 }
 
                 // Remove the Love Scan Item
@@ -592,6 +594,7 @@ namespace ProVisionUpgrade
                         SQLiteConnection cnn1 = new SQLiteConnection(databaseConnection);
                         cnn1.Open();
 
+                        using (cnn1)
                         using (var transaction = cnn1.BeginTransaction())
                         {
                             using (SQLiteCommand command = cnn1.CreateCommand())
@@ -1204,12 +1207,12 @@ namespace ProVisionUpgrade
                             // have already been deleted above.
                             transaction.Commit();
                         }
-                        cnn1.Close();
                         Console.Write(".");
                     }
                     catch (Exception e)
                     {
                         Console.WriteLine(e.Message);
+                        _errorFound = true;
                     }
 
                     // Add Help Files translations
@@ -1219,6 +1222,7 @@ namespace ProVisionUpgrade
                         SQLiteConnection cnn1 = new SQLiteConnection(databaseConnection);
                         cnn1.Open();
 
+                        using (cnn1)
                         using (var transaction = cnn1.BeginTransaction())
                         {
                             using (SQLiteCommand command = cnn1.CreateCommand())
@@ -1830,12 +1834,12 @@ namespace ProVisionUpgrade
                             }
                             transaction.Commit();
                         }
-                        cnn1.Close();
                         Console.Write(".");
                     }
                     catch (Exception e)
                     {
                         Console.WriteLine(e.Message);
+                        _errorFound = true;
                     }
                 }
 
@@ -1876,6 +1880,7 @@ namespace ProVisionUpgrade
                         SQLiteConnection cnn1 = new SQLiteConnection(databaseConnection);
                         cnn1.Open();
 
+                        using (cnn1)
                         using (var transaction = cnn1.BeginTransaction())
                         {
                             using (SQLiteCommand command = cnn1.CreateCommand())
@@ -2040,12 +2045,12 @@ namespace ProVisionUpgrade
                             }
                             transaction.Commit();
                         }
-                        cnn1.Close();
                         Console.Write(".");
                     }
                     catch (Exception e)
                     {
                         Console.WriteLine(e.Message);
+                        _errorFound = true;
                     }
 
                     // Include Peace in the main report and update its sortorder

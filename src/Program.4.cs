@@ -662,6 +662,7 @@ namespace ProVisionUpgrade {
 
                 System.Data.SQLite.SQLiteConnection connMiHealthInfoceuticalIds = new System.Data.SQLite.SQLiteConnection(databaseConnection);
                 connMiHealthInfoceuticalIds.Open();
+                using (connMiHealthInfoceuticalIds)
                 using (System.Data.Common.DbTransaction transaction = connMiHealthInfoceuticalIds.BeginTransaction())
                 {
                     using (System.Data.SQLite.SQLiteCommand command = connMiHealthInfoceuticalIds.CreateCommand())
@@ -698,7 +699,6 @@ namespace ProVisionUpgrade {
 
                     transaction.Commit();
                 }
-                connMiHealthInfoceuticalIds.Close();
                 // These tables record functions issued to clients. RemoteScanId defaults to -1,
                 // and UploadedToPortal defaults to 0 until the row is uploaded.
                 sql = "CREATE TABLE miHealthFunctionsIssued(Id INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL, miHealthPID VARCHAR(50), PermissionId INT, IssuedDate DATETIME, ExpiryDate DATETIME, UploadedToPortal BOOLEAN DEFAULT 0, RemoteScanId INT DEFAULT -1, ClientEmailAddress NVARCHAR(255));";
@@ -880,6 +880,8 @@ namespace ProVisionUpgrade {
             }
             catch (System.Exception e)
             {
+                Console.WriteLine("ERROR: " + e.ToString());
+                _errorFound = true;
             }
         }
 

@@ -46,6 +46,7 @@ CREATE TABLE IF NOT EXISTS ScreenTime(Id INTEGER PRIMARY KEY AUTOINCREMENT NOT N
                 var connection = new SQLiteConnection(databaseConnection);
                 connection.Open();
                 // The nine screen rows are committed together in one transaction.
+                using (connection)
                 using (var transaction = connection.BeginTransaction())
                 {
                     using (var command = connection.CreateCommand())
@@ -124,9 +125,10 @@ CREATE TABLE IF NOT EXISTS ScreenTime(Id INTEGER PRIMARY KEY AUTOINCREMENT NOT N
             }
             catch (Exception ex)
             {
-                // The error is only written to the console and is not rethrown, so the caller
-                // carries on.
+                // The error is written to the console and marks the run as an error. It is not
+                // rethrown, so the caller carries on.
                 Console.WriteLine("ERROR:" + ex.ToString());
+                _errorFound = true;
             }
 
         }

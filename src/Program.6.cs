@@ -8,8 +8,8 @@ namespace ProVisionUpgrade
         ///Link HelpFiles with ScanItemIds.
         public static void LinkHelpFilesWithScanItems()
         {
-            // Any exception from the steps below lands in the empty catch, so this method never
-            // reports failure to its caller.
+            // Any exception from the steps below lands in the catch, which prints it and marks the
+            // run as an error.
             try
             {
                 // Id is declared INTEGER PRIMARY KEY, which in SQLite makes it an alias for the
@@ -35,6 +35,7 @@ namespace ProVisionUpgrade
                 // Commit, disposing the uncommitted transaction rolls it back and none of the
                 // pairs are kept. Without the transaction, SQLite would commit each insert on its
                 // own, which is much slower.
+                using (DB)
                 using (System.Data.Common.DbTransaction fastTransaction = DB.BeginTransaction())
                 {
                     // One command is prepared once and reused. Only the two parameter values
@@ -1362,14 +1363,16 @@ namespace ProVisionUpgrade
                         cmd.ExecuteNonQuery();
                     }
                     // Nothing is visible to other connections until this commit. It must come
-                    // before Close, since closing with an open transaction discards the inserts.
+                    // before the connection closes, since closing with an open transaction
+                    // discards the inserts.
                     fastTransaction.Commit();
                 }
-                // This is reached only when every step succeeded. An exception skips straight to
-                // the catch.
-                DB.Close();
             }
-            catch { }
+            catch (System.Exception e)
+            {
+                System.Console.WriteLine("ERROR: " + e.ToString());
+                _errorFound = true;
+            }
         }
         #endregion
     }

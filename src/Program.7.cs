@@ -68,12 +68,14 @@ namespace ProVisionUpgrade
                 // Each call opens and closes its own connection, so separate calls never share a
                 // transaction. A batch that fails part way leaves the earlier statements
                 // committed.
-                SQLiteConnection conn = new SQLiteConnection(databaseConnection);
-                conn.Open();
-                SQLiteCommand cmd = new SQLiteCommand(conn); ;
-                cmd.CommandText = sql;
-                cmd.ExecuteNonQuery();
-                conn.Close();
+                using (SQLiteConnection conn = new SQLiteConnection(databaseConnection))
+                {
+                    conn.Open();
+                    SQLiteCommand cmd = new SQLiteCommand(conn); ;
+                    cmd.CommandText = sql;
+                    cmd.ExecuteNonQuery();
+                    conn.Close();
+                }
             }
             catch
             { }
@@ -88,15 +90,17 @@ namespace ProVisionUpgrade
         {
             try
             {
-                SQLiteConnection conn = new SQLiteConnection(databaseConnection);
-                conn.Open();
-                SQLiteCommand cmd = new SQLiteCommand(conn);
-                cmd.CommandText = sql;
-                // Values passed as parameters are bound, not spliced into the text, so names
-                // containing quotes such as apostrophes insert correctly.
-                cmd.Parameters.AddRange(parameters);
-                cmd.ExecuteNonQuery();
-                conn.Close();
+                using (SQLiteConnection conn = new SQLiteConnection(databaseConnection))
+                {
+                    conn.Open();
+                    SQLiteCommand cmd = new SQLiteCommand(conn);
+                    cmd.CommandText = sql;
+                    // Values passed as parameters are bound, not spliced into the text, so names
+                    // containing quotes such as apostrophes insert correctly.
+                    cmd.Parameters.AddRange(parameters);
+                    cmd.ExecuteNonQuery();
+                    conn.Close();
+                }
             }
             catch
             { }
@@ -113,19 +117,23 @@ namespace ProVisionUpgrade
             try
             {
                 DataTable dt = new DataTable();
-                SQLiteConnection conn = new SQLiteConnection(databaseConnection);
-                conn.Open();
+                using (SQLiteConnection conn = new SQLiteConnection(databaseConnection))
+                {
+                    conn.Open();
 
-                SQLiteCommand cmd = new SQLiteCommand(conn);
-                // Allows 120 seconds, longer than the 60 used by ExecuteScalar.
-                cmd.CommandTimeout = 120;		// Default of 30 seconds isn't always enough time when the device is under heavy load
-                cmd.CommandText = sql;
+                    SQLiteCommand cmd = new SQLiteCommand(conn);
+                    // Allows 120 seconds, longer than the 60 used by ExecuteScalar.
+                    cmd.CommandTimeout = 120;		// Default of 30 seconds isn't always enough time when the device is under heavy load
+                    cmd.CommandText = sql;
 
-                SQLiteDataReader reader = cmd.ExecuteReader();
-                dt.Load(reader);
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
+                    {
+                        dt.Load(reader);
 
-                reader.Close();
-                conn.Close();
+                        reader.Close();
+                    }
+                    conn.Close();
+                }
 
                 return dt;
             }

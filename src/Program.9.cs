@@ -331,6 +331,7 @@ namespace ProVisionUpgrade
             catch(Exception err)
             {
                 Console.WriteLine("ERROR: unable to add following item: " + scanName + err.ToString());
+                _errorFound = true;
             }
         }
 

@@ -426,35 +426,35 @@ namespace ProVisionUpgrade
                             string shortcutPathUpdated = desktop + @"\NES ProVision.lnk";
                             string shortcutupdater4to42PathOriginal = desktop + @"\NES 4.1 to ProVision Updater.lnk";
 
-                            // Each older desktop shortcut is renamed to the one common name. If
-                            // more than one exists, the second move finds the target already
-                            // present and throws. The catch below then skips all the remaining
-                            // shortcut steps, including deleting the updater shortcut.
-                            if (File.Exists(shortcutv1PathOriginal))
+                            // Each older desktop shortcut is renamed to the one common name while
+                            // that name is free. Any further older shortcut stays as it is, so no
+                            // move throws and the remaining shortcut steps, including deleting
+                            // the updater shortcut, still run.
+                            if (File.Exists(shortcutv1PathOriginal) && !File.Exists(shortcutPathUpdated))
                             {
                                 File.Move(shortcutv1PathOriginal, shortcutPathUpdated);
                                 Console.WriteLine("\r\n\r\nRenamed desktop shortcut to ProVision ");
                             }
 
-                            if (File.Exists(shortcutv2PathOriginal))
+                            if (File.Exists(shortcutv2PathOriginal) && !File.Exists(shortcutPathUpdated))
                             {
                                 File.Move(shortcutv2PathOriginal, shortcutPathUpdated);
                                 Console.WriteLine("\r\n\r\nRenamed desktop shortcut to ProVision ");
                             }
 
-                            if (File.Exists(shortcutv31PathOriginal))
+                            if (File.Exists(shortcutv31PathOriginal) && !File.Exists(shortcutPathUpdated))
                             {
                                 File.Move(shortcutv31PathOriginal, shortcutPathUpdated);
                                 Console.WriteLine("\r\n\r\nRenamed desktop shortcut to ProVision ");
                             }
 
-                            if (File.Exists(shortcutv32PathOriginal))
+                            if (File.Exists(shortcutv32PathOriginal) && !File.Exists(shortcutPathUpdated))
                             {
                                 File.Move(shortcutv32PathOriginal, shortcutPathUpdated);
                                 Console.WriteLine("\r\n\r\nRenamed desktop shortcut to ProVision ");
                             }
 
-                            if (File.Exists(shortcutv33PathOriginal))
+                            if (File.Exists(shortcutv33PathOriginal) && !File.Exists(shortcutPathUpdated))
                             {
                                 File.Move(shortcutv33PathOriginal, shortcutPathUpdated);
                                 Console.WriteLine("\r\n\r\nRenamed desktop shortcut to ProVision ");
@@ -496,35 +496,35 @@ namespace ProVisionUpgrade
                             string programFilesx86ShortcutPathUpdated = startMenu + @"\NES ProVision.lnk";
                             string programFilesx86ShortcutPathUpdater = startMenu + @"\NES Health\BRIRAVAN 4.1 to ProVision Updater.lnk";
 
-                            if (File.Exists(programFilesx86v1ShortcutOriginal))
+                            if (File.Exists(programFilesx86v1ShortcutOriginal) && !File.Exists(programFilesx86ShortcutPathUpdated))
                             {
                                 File.Move(programFilesx86v1ShortcutOriginal, programFilesx86ShortcutPathUpdated);
                                 Console.WriteLine("Renamed start menu shortcut to ProVision");
 
                             }
 
-                            if (File.Exists(programFilesx86v2ShortcutOriginal))
+                            if (File.Exists(programFilesx86v2ShortcutOriginal) && !File.Exists(programFilesx86ShortcutPathUpdated))
                             {
                                 File.Move(programFilesx86v2ShortcutOriginal, programFilesx86ShortcutPathUpdated);
                                 Console.WriteLine("Renamed start menu shortcut to ProVision");
 
                             }
 
-                            if (File.Exists(programFilesx86V31ShortcutOriginal))
+                            if (File.Exists(programFilesx86V31ShortcutOriginal) && !File.Exists(programFilesx86ShortcutPathUpdated))
                             {
                                 File.Move(programFilesx86V31ShortcutOriginal, programFilesx86ShortcutPathUpdated);
                                 Console.WriteLine("Renamed start menu shortcut to ProVision");
 
                             }
 
-                            if (File.Exists(programFilesx86V32ShortcutOriginal))
+                            if (File.Exists(programFilesx86V32ShortcutOriginal) && !File.Exists(programFilesx86ShortcutPathUpdated))
                             {
                                 File.Move(programFilesx86V32ShortcutOriginal, programFilesx86ShortcutPathUpdated);
                                 Console.WriteLine("Renamed start menu shortcut to ProVision");
 
                             }
 
-                            if (File.Exists(programFilesx86V33ShortcutOriginal))
+                            if (File.Exists(programFilesx86V33ShortcutOriginal) && !File.Exists(programFilesx86ShortcutPathUpdated))
                             {
                                 File.Move(programFilesx86V33ShortcutOriginal, programFilesx86ShortcutPathUpdated);
                                 Console.WriteLine("Renamed start menu shortcut to ProVision");

@@ -75,6 +75,20 @@ namespace ProVisionUpgrade.Tests
         }
 
         [Fact]
+        public void DamagedDatabaseIsReportedAsError()
+        {
+            using (var upgrader = new Upgrader("human"))
+            {
+                File.WriteAllText(Path.Combine(upgrader.Folder, "NESPV.s3db"), new string('x', 4096));
+
+                string output = upgrader.Run("/skipwindowsversioncheck");
+
+                Assert.Contains("ERROR! - there was an error found during the upgrade", output);
+                Assert.DoesNotContain("upgraded to version", output);
+            }
+        }
+
+        [Fact]
         public void RenamesOldShortcutsAndCreatesTheNewOne()
         {
             using (var upgrader = new Upgrader("human"))
